@@ -82,6 +82,8 @@ public class HelpTests : IDisposable
 		component.OnEnable();
 		component.OnEnable();
 		Frame();
+		component.OnDisable();
+		Frame("Again");
 		Assert.Equal(new[] { "HelpBar from HelpBar: Wait" }, sent);
 	}
 }
