@@ -333,9 +333,8 @@ public class Help : uScriptLogic
             // up without re-registering anything.
             logic_uScriptAct_SendCustomEventString_EventValue_0 = Text_Help_Bar;
             logic_uScriptAct_SendCustomEventString_uScriptAct_SendCustomEventString_0.SendCustomEvent( logic_uScriptAct_SendCustomEventString_EventName_0, logic_uScriptAct_SendCustomEventString_EventValue_0, logic_uScriptAct_SendCustomEventString_sendGroup_0, logic_uScriptAct_SendCustomEventString_EventSender_0 );
-            bool test = logic_uScriptAct_SendCustomEventString_uScriptAct_SendCustomEventString_0.Out;
 
-			if (test)
+			if (logic_uScriptAct_SendCustomEventString_uScriptAct_SendCustomEventString_0.Out)
 			{
 				// Clearing Signal after a send makes the help text go out once per rising edge;
 				// without it the event would fire every frame while Signal stays true.
@@ -403,9 +402,7 @@ public class Help : uScriptLogic
 			logic_uScriptCon_CompareBool_Bool_6 = Signal;
 			logic_uScriptCon_CompareBool_uScriptCon_CompareBool_6.In( logic_uScriptCon_CompareBool_Bool_6 );
 
-            bool test = logic_uScriptCon_CompareBool_uScriptCon_CompareBool_6.True;
-
-			if (test)
+			if (logic_uScriptCon_CompareBool_uScriptCon_CompareBool_6.True)
 			{
 				Relay_SendCustomEvent_0();
 			}
@@ -510,7 +507,7 @@ public class Help : uScriptLogic
 				UnityEngine.Debug.Break();
 				// The node's own relay method is stored so Update can call it next frame, resuming
 				// exactly where execution paused.
-				m_ContinueExecution = new ContinueExecution(method);
+				m_ContinueExecution = method;
 				m_Breakpoint = true;
 				return true;
 			}
