@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// The scene of shared/JOBS.md, driven in Unity's order.
+// The scene as Unity would have it, driven in Unity's order.
 public class HelpTests : IDisposable
 {
 	readonly List<string> sent = new List<string>();
@@ -42,7 +42,7 @@ public class HelpTests : IDisposable
 	}
 
 	[Fact]
-	public void J1_SendsTheTextOncePerSignal()
+	public void SendsTheTextOncePerSignal()
 	{
 		Frame("Press F1 for help");
 		Assert.False(graph.Signal);
@@ -52,7 +52,7 @@ public class HelpTests : IDisposable
 	}
 
 	[Fact]
-	public void J2_PushesValuesToTheEditor()
+	public void PushesValuesToTheEditor()
 	{
 		graph.Text_Help_Bar = "Jump";
 		Frame();
@@ -63,7 +63,7 @@ public class HelpTests : IDisposable
 	}
 
 	[Fact]
-	public void J3_StopsAtABreakpointAndResumes()
+	public void StopsAtABreakpointAndResumes()
 	{
 		master.Breakpoints.Add("af7c45a5-e900-4d05-81a8-6a4459790841");
 		Frame("One");
@@ -74,7 +74,7 @@ public class HelpTests : IDisposable
 	}
 
 	[Fact]
-	public void J4_StopsWhileDisabledAndResumesOnce()
+	public void StopsWhileDisabledAndResumesOnce()
 	{
 		component.OnDisable();
 		Frame("Wait");
